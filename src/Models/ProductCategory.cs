@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Cyrovo.Erp.Tenant.Database.Models;
+
+public class ProductCategory
+{
+    public int ProductCategoryId { get; set; }
+
+    public string Code { get; set; }
+
+    public string Name { get; set; }
+
+    public int Sort { get; set; }
+
+    public bool IsActive { get; set; }
+
+    public virtual ICollection<Product> Product { get; set; } = new List<Product>();
+}
