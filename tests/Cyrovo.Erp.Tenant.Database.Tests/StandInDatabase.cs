@@ -21,12 +21,7 @@ public abstract class StandInDatabase : IDisposable
         new(new DbContextOptionsBuilder<TenantDbContext>().UseSqlite(connection).Options);
 
     /// <summary>Inserts the rows in a context of their own, as a separate request would.</summary>
-    protected void Add(params object[] rows)
-    {
-        using var db = NewContext();
-        db.AddRange(rows);
-        db.SaveChanges();
-    }
+    protected void Add(params object[] rows) => Change(db => db.AddRange(rows));
 
     /// <summary>Saves a change to rows that a context of its own loads.</summary>
     protected void Change(Action<TenantDbContext> change)
